@@ -1,7 +1,7 @@
 using System.Drawing;
 namespace TUSHU.until
 {
-    class ImageUtil
+    public class ImageUtil
     {
         /// <summary>
         /// Scales to fit inside size while keeping the aspect ratio, using the smaller of the two
