@@ -2,6 +2,7 @@
 // It answers every form POST with the books from books.json whose fields equal each posted
 // field that names one of them.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -27,7 +28,7 @@ namespace stubs
             {
                 HttpListenerContext ctx = listener.GetContext();
                 string form = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                JArray found = new JArray(books);
+                IEnumerable<JToken> matches = books.Children();
                 foreach (string pair in form.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string[] kv = pair.Split(new[] { '=' }, 2);
@@ -35,9 +36,10 @@ namespace stubs
                     string value = kv.Length > 1 ? Uri.UnescapeDataString(kv[1].Replace('+', ' ')) : "";
                     if (keys.Contains(key))
                     {
-                        found = new JArray(found.Where(b => value.Equals(b[key].ToString())));
+                        matches = matches.Where(b => value.Equals(b[key].ToString()));
                     }
                 }
+                JArray found = new JArray(matches);
                 JObject data = new JObject(new JProperty("pageNum", 1), new JProperty("total", found.Count),
                     new JProperty("pages", 1), new JProperty("result", found));
                 JObject reply = new JObject(new JProperty("code", 200), new JProperty("msg", "ok"),
