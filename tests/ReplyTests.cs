@@ -24,6 +24,14 @@ namespace tests
             m = new ReturnModel(Reply(true, "{}"));
             Assert.True(m.result);
             Assert.Equal(new[] { 0, 0, 0 }, new[] { m.pageNum, m.total, m.pages });
+
+            m = new ReturnModel("{\"code\":200,\"msg\":\"ok\",\"result\":true}");
+            Assert.True(m.result);
+            Assert.Equal(200, m.code);
+
+            m = new ReturnModel(Reply(true, "{\"total\":5}"));
+            Assert.True(m.result);
+            Assert.Equal(new[] { 0, 5, 0 }, new[] { m.pageNum, m.total, m.pages });
         }
 
         [Theory]
@@ -50,6 +58,9 @@ namespace tests
             Assert.Equal("9787111", one.books.Isbn);
             Assert.Equal("ai", one.books.AuthorIntro);
             Assert.Equal(" /u.jpg ", one.books.Imageurl);
+
+            Assert.Equal("T", new BooksReturn(Reply(true, "{\"result\":[" + Book + "]}")).books.Title);
+            Assert.Empty(new BooksReturn("{\"code\":200,\"msg\":\"ok\",\"result\":true}").list);
         }
 
         [Fact]

@@ -39,6 +39,20 @@ namespace tests
         {
             DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime();
             Assert.Equal(epoch.AddSeconds(1.5).Ticks, StringUtil.ConvertLongToDateTime(1500).Ticks);
+
+            // 2017-07-14 02:40 UTC falls in Berlin's summer time, UTC+2, not 1970's UTC+1.
+            string tz = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+                TimeZoneInfo.ClearCachedData();
+                Assert.Equal(new DateTime(2017, 7, 14, 4, 40, 0), StringUtil.ConvertLongToDateTime(1500000000000));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

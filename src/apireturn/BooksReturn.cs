@@ -22,8 +22,8 @@ namespace apireturn
         }
         
         /// <summary>
-        /// The list is built only when the base parse reports success. It expects data.result to be
-        /// an array of book objects.
+        /// The list is built only when the base parse reports success, from data.result, an array of
+        /// book objects; with no data.result the list is empty.
         /// </summary>
         public BooksReturn(string jsonstr)
             :base(jsonstr)
@@ -31,7 +31,7 @@ namespace apireturn
             if (result)
             {
                 // The array is parsed again from its text form.
-                JArray jar = JArray.Parse(obj["data"]["result"].ToString());
+                JArray jar = JArray.Parse((obj.SelectToken("data.result") ?? new JArray()).ToString());
 
                 list = new List<Books>();
                 for (int i = 0; i < jar.Count; i++)

@@ -41,14 +41,13 @@ namespace apireturn
                 this.code = (int)obj["code"];
                 this.msg = obj["msg"].ToString();
                 this.result = (Boolean)obj["result"];
-                // Any data with values is cast to an object and must hold pageNum, total and
-                // pages; a missing key or non-object data throws to the catch below.
-                if (obj["data"].HasValues)
+                // Data that is an object with values gives pageNum, total and pages; a missing
+                // data field or paging key counts as 0.
+                if (obj["data"] is JObject data && data.HasValues)
                 {
-                    JObject data = (JObject)obj["data"];
-                    this.pageNum = (int)data["pageNum"];
-                    this.total = (int)data["total"];
-                    this.pages = (int)data["pages"];
+                    this.pageNum = (int?)data["pageNum"] ?? 0;
+                    this.total = (int?)data["total"] ?? 0;
+                    this.pages = (int?)data["pages"] ?? 0;
                 }
                 else
                 {

@@ -63,14 +63,14 @@ namespace until
         //long类型转换为DateTime
         public static System.DateTime ConvertLongToDateTime(long d)
         {
-            // d is milliseconds since the Unix epoch. The epoch is moved to local time using the
-            // current zone.
-            System.DateTime time = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
+            // d is milliseconds since the Unix epoch. The sum is taken in UTC and then moved to local
+            // time, so the zone's offset on that date applies.
+            System.DateTime time = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
             // Appending four zeros multiplies by 10000, turning milliseconds into 100-ns ticks.
             // For example, d=1500 gives 15000000 ticks, which is 1.5 seconds.
             long lTime = long.Parse(d + "0000");
             System.TimeSpan toNow = new System.TimeSpan(lTime);
-            System.DateTime targetDt = time.Add(toNow);
+            System.DateTime targetDt = time.Add(toNow).ToLocalTime();
             return targetDt;
         }  
 
