@@ -15,8 +15,8 @@ namespace TUSHU.until
             float nPercent = 0;
             float nPercentW = 0;
             float nPercentH = 0;
-            nPercentW = ((float)size.Width / (float)sourceWidth);
-            nPercentH = ((float)size.Height / (float)sourceHeight);
+            nPercentW = ((float)size.Width / sourceWidth);
+            nPercentH = ((float)size.Height / sourceHeight);
             if (nPercentH < nPercentW)
                 nPercent = nPercentH;
             else
@@ -25,11 +25,11 @@ namespace TUSHU.until
             int destWidth = (int)(sourceWidth * nPercent);
             int destHeight = (int)(sourceHeight * nPercent);
             Bitmap b = new Bitmap(destWidth, destHeight);
-            Graphics g = Graphics.FromImage((Image)b);
+            Graphics g = Graphics.FromImage(b);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
-            return (Image)b;
+            return b;
         }
     }
 }
