@@ -11,7 +11,6 @@ namespace until
         /// </summary>
         public static bool IsNotNull(string str)
         {
-            bool result = true;
             if (str == null)
             {
                 return false;
@@ -21,7 +20,7 @@ namespace until
                 return false;
             }
 
-            return result;
+            return true;
         }
 
         /**
