@@ -50,8 +50,8 @@ namespace client
                 stream.Close();
                 //接收响应
                 HttpWebResponse res = req.GetResponse() as HttpWebResponse;
-                Stream reqstream = res.GetResponseStream();
-                using (StreamReader sr = new StreamReader(reqstream, Encoding.GetEncoding("utf-8")))
+                Stream resstream = res.GetResponseStream();
+                using (StreamReader sr = new StreamReader(resstream, Encoding.GetEncoding("utf-8")))
                 {
                     result = sr.ReadToEnd();
                 }
